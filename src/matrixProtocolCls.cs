@@ -218,8 +218,7 @@ namespace mkMatrixProtocol
                 case "matrix17":
                 case "matrix18":
                     isHex = false;
-                    string addrCommand = "#" + matrixAddr.ToString() + "::" + saveMode.ToString() + "\\n";
-                    saveCommand = addrCommand;
+                    saveCommand = "#" + matrixAddr.ToString() + "::" + saveMode.ToString() + "\\n";
                     break;
                 case "matrix26":
                 case "matrix27":
@@ -256,8 +255,7 @@ namespace mkMatrixProtocol
                     }
                     // "\\g19" starts with a literal backslash. HDMI, address 3 and preset 5 give
                     // "\g19h03p1o05@.". Recall puts r in place of p.
-                    string lightCommand = "\\g19" + saveLightType + matrixAddr.ToString().PadLeft(2, '0') + "p1o" + saveMode.ToString().PadLeft(2, '0') + "@.";
-                    saveCommand = lightCommand;
+                    saveCommand = "\\g19" + saveLightType + matrixAddr.ToString().PadLeft(2, '0') + "p1o" + saveMode.ToString().PadLeft(2, '0') + "@.";
                     break;
             }
 
@@ -423,8 +421,7 @@ namespace mkMatrixProtocol
                 case "matrix17":
                 case "matrix18":
                     isHex = false;
-                    string addrCommand = "#" + matrixAddr.ToString() + "::" + recallMode.ToString() + "\\n";
-                    recallCommand = addrCommand;
+                    recallCommand = "#" + matrixAddr.ToString() + "::" + recallMode.ToString() + "\\n";
                     break;
                 case "matrix19":
                 case "matrix20":
@@ -447,13 +444,11 @@ namespace mkMatrixProtocol
                             recallLightType = "h";
                             break;
                     }
-                    string lightCommand = "\\g19" + recallLightType + matrixAddr.ToString().PadLeft(2, '0') + "r1o" + recallMode.ToString().PadLeft(2, '0') + "@.";
-                    recallCommand = lightCommand;
+                    recallCommand = "\\g19" + recallLightType + matrixAddr.ToString().PadLeft(2, '0') + "r1o" + recallMode.ToString().PadLeft(2, '0') + "@.";
                     break;
                 case "matrix22":
                     isHex = false;
-                    string groupCommand = "#GRPS" + recallMode.ToString().PadLeft(3, '0') + "1\\n";
-                    recallCommand = groupCommand;
+                    recallCommand = "#GRPS" + recallMode.ToString().PadLeft(3, '0') + "1\\n";
                     break;
                 case "matrix26":
                 case "matrix27":
