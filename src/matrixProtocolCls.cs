@@ -544,8 +544,8 @@ namespace mkMatrixProtocol
         {
             StringBuilder sb = new StringBuilder(bytes.Length * 3);
             byte[] buf = new byte[length];
-            int sw = index + length;
-            for (int i = index; i < sw; i++)
+            int end = index + length;
+            for (int i = index; i < end; i++)
             {
                 buf[i] = bytes[index]; index++;
             }
